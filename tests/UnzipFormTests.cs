@@ -34,13 +34,14 @@ public class UnzipFormTests : IDisposable
 		Directory.Delete(dir, true);
 	}
 
-	T Field<T>(string name)
+	T Field<T>(string name, UnzipForm owner = null)
 	{
-		return (T)typeof(UnzipForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		return (T)typeof(UnzipForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner ?? form);
 	}
 
 	// Clicks one of the form's buttons and answers the dialogs that it opens, in turn, with the
-	// button named; "OK=text" first types text into the TextInputDialog.
+	// button named; "OK=text" first types text into the TextInputDialog. A dialog with no answer
+	// left, or without the button named, is closed.
 	void Click(string button, params string[] answers)
 	{
 		Queue<string> left = new Queue<string>(answers);
@@ -95,10 +96,27 @@ public class UnzipFormTests : IDisposable
 	[Fact]
 	public void StartShowsTheWindowAndCloseClosesIt()
 	{
-		Assert.Equal("Unzip RAR", form.Text);
-		Assert.Equal(16, form.Icon.Width);
-		Field<Button>("closeButton").PerformClick();
-		Assert.False(form.Visible);
+		UnzipForm started = null;
+		int clicks = 0;
+		Timer timer = new Timer { Interval = 50 };
+		timer.Tick += delegate
+		{
+			Form window = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
+			if (window == null)
+				return;
+			started = window as UnzipForm;
+			// A window that the Close button left open is closed here, so that the test ends.
+			if (started != null && clicks++ == 0)
+				Field<Button>("closeButton", started).PerformClick();
+			else
+				window.Close();
+		};
+		timer.Start();
+		typeof(UnzipForm).Assembly.EntryPoint.Invoke(null, null);
+		timer.Stop();
+		Assert.Equal("Unzip RAR", started.Text);
+		Assert.Equal(16, started.Icon.Width);
+		Assert.Equal(1, clicks);
 	}
 
 	[Fact]
@@ -149,19 +167,26 @@ public class UnzipFormTests : IDisposable
 	[Fact]
 	public void UnzipAsksForWhatIsMissingAndBeforeOverwriting()
 	{
+		Open("plain.rar");
+		TextBox rar = Field<TextBox>("rarTextBox"), folder = Field<TextBox>("folderTextBox");
+		string archive = rar.Text;
+		rar.Text = "";
 		Click("convertButton", "OK");
-		Field<TextBox>("rarTextBox").Text = Path.Combine(dir, "plain.rar");
+		rar.Text = archive;
+		folder.Text = " ";
 		Click("convertButton", "OK");
-		Field<TextBox>("folderTextBox").Text = dir;
+		folder.Text = dir;
 		Click("convertButton", "No");
-		Field<TextBox>("folderTextBox").Text = Path.Combine(dir, "out");
+		folder.Text = Path.Combine(dir, "out");
+		foreach (ListViewItem item in Field<ListView>("fileListListView").Items)
+			item.Checked = false;
 		Click("convertButton", "OK");
-		Assert.Equal(new[] {
+		Assert.Equal(new[] { "Open",
 			"Information: Please select a RAR archive.",
 			"Information: Please input a output folder.",
 			"Confirm: The output folder already exists, do you want to overwrite it?",
 			"Information: Please select at least one file." }, said);
-		Assert.Equal(new[] { "plain.rar" }, Directory.GetFileSystemEntries(dir, "*plain*").Select(Path.GetFileName));
+		Assert.Empty(Directory.GetFiles(dir, "*.txt", SearchOption.AllDirectories));
 	}
 
 	[Fact]
