@@ -21,7 +21,7 @@ namespace bralatix {
             this.rarGroupBox = new global::System.Windows.Forms.GroupBox();
             this.rarButton = new global::System.Windows.Forms.Button();
             this.rarTextBox = new global::System.Windows.Forms.TextBox();
-            this.convertButton = new global::System.Windows.Forms.Button();
+            this.unzipButton = new global::System.Windows.Forms.Button();
             this.closeButton = new global::System.Windows.Forms.Button();
             this.linkLabel = new global::System.Windows.Forms.LinkLabel();
             this.openFileDialog = new global::System.Windows.Forms.OpenFileDialog();
@@ -71,15 +71,15 @@ namespace bralatix {
             this.rarTextBox.TabIndex = 0;
             this.rarTextBox.TabStop = false;
             // 
-            // convertButton
+            // unzipButton
             // 
-            this.convertButton.Location = new global::System.Drawing.Point(268, 457);
-            this.convertButton.Name = "convertButton";
-            this.convertButton.Size = new global::System.Drawing.Size(75, 23);
-            this.convertButton.TabIndex = 4;
-            this.convertButton.Text = "Unzip";
-            this.convertButton.UseVisualStyleBackColor = true;
-            this.convertButton.Click += new global::System.EventHandler(this.unzipButton_Click);
+            this.unzipButton.Location = new global::System.Drawing.Point(268, 457);
+            this.unzipButton.Name = "unzipButton";
+            this.unzipButton.Size = new global::System.Drawing.Size(75, 23);
+            this.unzipButton.TabIndex = 4;
+            this.unzipButton.Text = "Unzip";
+            this.unzipButton.UseVisualStyleBackColor = true;
+            this.unzipButton.Click += new global::System.EventHandler(this.unzipButton_Click);
             // 
             // closeButton
             // 
@@ -197,7 +197,7 @@ namespace bralatix {
             this.Controls.Add(this.progressGroupBox);
             this.Controls.Add(this.linkLabel);
             this.Controls.Add(this.closeButton);
-            this.Controls.Add(this.convertButton);
+            this.Controls.Add(this.unzipButton);
             this.Controls.Add(this.rarGroupBox);
             this.FormBorderStyle = global::System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Icon = ((global::System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -205,7 +205,7 @@ namespace bralatix {
             this.MinimizeBox = false;
             this.Name = "UnzipForm";
             this.Text = "Unzip RAR";
-            this.FormClosing += new global::System.Windows.Forms.FormClosingEventHandler(this.ConvertForm_FormClosing);
+            this.FormClosing += new global::System.Windows.Forms.FormClosingEventHandler(this.UnzipForm_FormClosing);
             this.rarGroupBox.ResumeLayout(false);
             this.rarGroupBox.PerformLayout();
             this.progressGroupBox.ResumeLayout(false);
@@ -225,7 +225,7 @@ namespace bralatix {
         
         private global::System.Windows.Forms.Button rarButton;
         
-        private global::System.Windows.Forms.Button convertButton;
+        private global::System.Windows.Forms.Button unzipButton;
         
         private global::System.Windows.Forms.Button closeButton;
         

@@ -139,7 +139,7 @@ namespace bralatix
 			this.rarButton.Enabled = b;
 			this.folderTextBox.Enabled = b;
 			this.folderButton.Enabled = b;
-			this.convertButton.Enabled = b;
+			this.unzipButton.Enabled = b;
 			this.fileListListView.Enabled = b;
 			if (!b)
 				this.Cursor = Cursors.WaitCursor;
@@ -347,7 +347,7 @@ namespace bralatix
 			}
 		}
 
-		private void ConvertForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+		private void UnzipForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
 		}
 

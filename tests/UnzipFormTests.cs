@@ -156,7 +156,7 @@ public class UnzipFormTests : IDisposable
 		ProgressBar bar = Field<ProgressBar>("progressBar");
 		List<int> progress = new List<int>();
 		bar.Invalidated += delegate { progress.Add(bar.Value); };
-		Click("convertButton", "OK");
+		Click("unzipButton", "OK");
 		Assert.Equal("Information: Successfully unzip to folder \"" + dir + "\\plain\\\".", said.Last());
 		AssertFile(Alpha, "plain/a.txt");
 		AssertFile(Readme, "plain/docs/readme.txt");
@@ -171,16 +171,16 @@ public class UnzipFormTests : IDisposable
 		TextBox rar = Field<TextBox>("rarTextBox"), folder = Field<TextBox>("folderTextBox");
 		string archive = rar.Text;
 		rar.Text = "";
-		Click("convertButton", "OK");
+		Click("unzipButton", "OK");
 		rar.Text = archive;
 		folder.Text = " ";
-		Click("convertButton", "OK");
+		Click("unzipButton", "OK");
 		folder.Text = dir;
-		Click("convertButton", "No");
+		Click("unzipButton", "No");
 		folder.Text = Path.Combine(dir, "out");
 		foreach (ListViewItem item in Field<ListView>("fileListListView").Items)
 			item.Checked = false;
-		Click("convertButton", "OK");
+		Click("unzipButton", "OK");
 		Assert.Equal(new[] { "Open",
 			"Information: Please select a RAR archive.",
 			"Information: Please input a output folder.",
@@ -194,12 +194,12 @@ public class UnzipFormTests : IDisposable
 	{
 		Open("multi.part01.rar");
 		Assert.Equal(dir + "\\multi\\", Field<TextBox>("folderTextBox").Text);
-		Click("convertButton", "OK");
+		Click("unzipButton", "OK");
 		AssertFile(Big, "multi/big.txt");
 		string moved = Path.Combine(dir, "moved.rar");
 		File.Move(Path.Combine(dir, "multi.part02.rar"), moved);
 		Directory.Delete(Path.Combine(dir, "multi"), true);
-		Click("convertButton", "OK=" + moved, "OK");
+		Click("unzipButton", "OK=" + moved, "OK");
 		Assert.Equal("Volume is missing: " + Path.Combine(dir, "multi.part02.rar"), said[2]);
 		Assert.StartsWith("Information: Successfully", said[3]);
 		AssertFile(Big, "multi/big.txt");
@@ -210,7 +210,7 @@ public class UnzipFormTests : IDisposable
 	public void UnzipAsksForThePassword()
 	{
 		Open("secret.rar");
-		Click("convertButton", "OK=pass123", "OK");
+		Click("unzipButton", "OK=pass123", "OK");
 		Assert.Equal("Password***: ", said[1]);
 		Assert.StartsWith("Information: Successfully", said[2]);
 		AssertFile(Alpha, "secret/a.txt");
@@ -221,7 +221,7 @@ public class UnzipFormTests : IDisposable
 	public void CancellingThePasswordWritesNothing()
 	{
 		Open("secret.rar");
-		Click("convertButton", "Cancel", "Cancel");
+		Click("unzipButton", "Cancel", "Cancel");
 		Assert.Equal(new[] { "Open", "Password***: ", "Password***: " }, said);
 		Assert.Empty(Directory.GetFiles(dir, "*.txt", SearchOption.AllDirectories));
 	}
