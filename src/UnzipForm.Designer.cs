@@ -32,13 +32,13 @@ namespace bralatix {
             this.fileListListView = new global::System.Windows.Forms.ListView();
             this.fileNameColumnHeader = ((global::System.Windows.Forms.ColumnHeader)(new global::System.Windows.Forms.ColumnHeader()));
             this.unpackedSizeColumnHeader = ((global::System.Windows.Forms.ColumnHeader)(new global::System.Windows.Forms.ColumnHeader()));
-            this.groupBox2 = new global::System.Windows.Forms.GroupBox();
+            this.folderGroupBox = new global::System.Windows.Forms.GroupBox();
             this.folderButton = new global::System.Windows.Forms.Button();
             this.folderTextBox = new global::System.Windows.Forms.TextBox();
             this.rarGroupBox.SuspendLayout();
             this.progressGroupBox.SuspendLayout();
             this.fileListGroupBox.SuspendLayout();
-            this.groupBox2.SuspendLayout();
+            this.folderGroupBox.SuspendLayout();
             this.SuspendLayout();
             // 
             // rarGroupBox
@@ -159,16 +159,16 @@ namespace bralatix {
             this.unpackedSizeColumnHeader.Text = "Unpacked Size";
             this.unpackedSizeColumnHeader.Width = 100;
             // 
-            // groupBox2
+            // folderGroupBox
             // 
-            this.groupBox2.Controls.Add(this.folderButton);
-            this.groupBox2.Controls.Add(this.folderTextBox);
-            this.groupBox2.Location = new global::System.Drawing.Point(12, 70);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new global::System.Drawing.Size(420, 56);
-            this.groupBox2.TabIndex = 1;
-            this.groupBox2.TabStop = false;
-            this.groupBox2.Text = "Output Folder";
+            this.folderGroupBox.Controls.Add(this.folderButton);
+            this.folderGroupBox.Controls.Add(this.folderTextBox);
+            this.folderGroupBox.Location = new global::System.Drawing.Point(12, 70);
+            this.folderGroupBox.Name = "folderGroupBox";
+            this.folderGroupBox.Size = new global::System.Drawing.Size(420, 56);
+            this.folderGroupBox.TabIndex = 1;
+            this.folderGroupBox.TabStop = false;
+            this.folderGroupBox.Text = "Output Folder";
             // 
             // folderButton
             // 
@@ -192,7 +192,7 @@ namespace bralatix {
             this.AutoScaleDimensions = new global::System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = global::System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new global::System.Drawing.Size(444, 491);
-            this.Controls.Add(this.groupBox2);
+            this.Controls.Add(this.folderGroupBox);
             this.Controls.Add(this.fileListGroupBox);
             this.Controls.Add(this.progressGroupBox);
             this.Controls.Add(this.linkLabel);
@@ -210,8 +210,8 @@ namespace bralatix {
             this.rarGroupBox.PerformLayout();
             this.progressGroupBox.ResumeLayout(false);
             this.fileListGroupBox.ResumeLayout(false);
-            this.groupBox2.ResumeLayout(false);
-            this.groupBox2.PerformLayout();
+            this.folderGroupBox.ResumeLayout(false);
+            this.folderGroupBox.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -243,7 +243,7 @@ namespace bralatix {
         
         private global::System.Windows.Forms.ListView fileListListView;
         
-        private global::System.Windows.Forms.GroupBox groupBox2;
+        private global::System.Windows.Forms.GroupBox folderGroupBox;
         
         private global::System.Windows.Forms.Button folderButton;
         
