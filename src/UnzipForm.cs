@@ -149,7 +149,7 @@ namespace bralatix
 
 		private Hashtable GetSelectedFiles()
 		{
-			Hashtable talbe = new Hashtable(this.fileListListView.CheckedItems.Count);
+			Hashtable table = new Hashtable(this.fileListListView.CheckedItems.Count);
 			RAR_SelectedSize = 0;
 			RAR_CurrentSize = 0;
 			RAR_ExtractSize = 0;
@@ -157,7 +157,7 @@ namespace bralatix
 			{
 				// Keys are archive entry names, matched against CurrentFile.FileName during
 				// extraction. Hashtable.Add throws on a duplicate name.
-				talbe.Add(item.Text, item);
+				table.Add(item.Text, item);
 				long iSize = 0;
 				try
 				{
@@ -169,7 +169,7 @@ namespace bralatix
 				}
 				RAR_SelectedSize = RAR_SelectedSize + iSize;
 			}
-			return talbe;
+			return table;
 		}
 
 		private long GetSelectedFileSize()
@@ -209,8 +209,8 @@ namespace bralatix
 				// counts the current file, so its size is taken back out and only its completed
 				// share is added. Example: 1000 selected, 300 from earlier files, a 200-byte file
 				// at 50% gives (500 - 200 + 100) / 1000 = 40%.
-				double dblCount = (this.RAR_ExtractSize - this.RAR_CurrentSize + this.RAR_CurrentSize * (e.PercentComplete/100))/this.RAR_SelectedSize;
-				int n = (int)Math.Truncate(dblCount*100);
+				double fraction = (this.RAR_ExtractSize - this.RAR_CurrentSize + this.RAR_CurrentSize * (e.PercentComplete/100))/this.RAR_SelectedSize;
+				int n = (int)Math.Truncate(fraction*100);
 				// Values outside the bar's range are skipped so that setting Value cannot throw.
 				// DoEvents lets the form repaint while extraction runs on the UI thread.
 				if (n != progressBar.Value
