@@ -291,7 +291,6 @@ namespace bralatix
 			this.enableControls(false);
 			try
 			{
-				string rarPath = Path.GetDirectoryName(this.rarTextBox.Text);
 				this.unrar = new Schematrix.Unrar();
 				AttachHandlers(unrar);
 				this.unrar.DestinationPath  = this.folderTextBox.Text;
