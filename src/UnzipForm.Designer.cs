@@ -30,8 +30,8 @@ namespace bralatix {
             this.folderBrowserDialog = new global::System.Windows.Forms.FolderBrowserDialog();
             this.fileListGroupBox = new global::System.Windows.Forms.GroupBox();
             this.fileListListView = new global::System.Windows.Forms.ListView();
-            this.fileNameColumnHeader = ((global::System.Windows.Forms.ColumnHeader)(new global::System.Windows.Forms.ColumnHeader()));
-            this.unpackedSizeColumnHeader = ((global::System.Windows.Forms.ColumnHeader)(new global::System.Windows.Forms.ColumnHeader()));
+            this.fileNameColumnHeader = new global::System.Windows.Forms.ColumnHeader();
+            this.unpackedSizeColumnHeader = new global::System.Windows.Forms.ColumnHeader();
             this.folderGroupBox = new global::System.Windows.Forms.GroupBox();
             this.folderButton = new global::System.Windows.Forms.Button();
             this.folderTextBox = new global::System.Windows.Forms.TextBox();

@@ -230,7 +230,7 @@ namespace bralatix
 		{
 			TextInputDialog dialog = new TextInputDialog();
 			dialog.Value = e.VolumeName;
-			dialog.Prompt = string.Format("Volume is missing");
+			dialog.Prompt = "Volume is missing";
 			if (dialog.ShowDialog() == DialogResult.OK)
 			{
 				e.VolumeName = dialog.Value;
@@ -246,7 +246,7 @@ namespace bralatix
 		private void unrar_PasswordRequired(object sender, Schematrix.PasswordRequiredEventArgs e)
 		{
 			TextInputDialog dialog = new TextInputDialog();
-			dialog.Prompt = string.Format("Password");
+			dialog.Prompt = "Password";
 			dialog.PasswordChar = '*';
 			if (dialog.ShowDialog() == DialogResult.OK)
 			{
